@@ -83,6 +83,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 
+		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 
 		/// <summary>Itself, then its children depth first, active objects only.</summary>
