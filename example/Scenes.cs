@@ -56,9 +56,9 @@ public static class Scenes
 		var select = new GameObject("Select");
 		var main = select.AddComponent<MainProdctionSelect>();
 		main.changeEffObj = GameObject.Find("Change");
-		main.freeMode1LabelObj = Label("Theme1", ui, "フリーテーマ1").transform;
-		main.freeMode2LabelObj = Label("Theme2", ui, "フリーテーマ2").transform;
-		main.freeMode3LabelObj = Label("Theme3", ui, "フリーテーマ3").transform;
+		main.freeMode1LabelObj = Label("Theme1", ui, "フリーテーマ1", Color.white).transform;
+		main.freeMode2LabelObj = Label("Theme2", ui, "フリーテーマ2", Color.white).transform;
+		main.freeMode3LabelObj = Label("Theme3", ui, "フリーテーマ3", Color.white).transform;
 		var voice = select.AddComponent<VoiceControlSelect>();
 		voice.firstVoice = Sound("kw_voice_select_1", 1.2f);
 		voice.secondVoice = Sound("kw_voice_select_2", 1.5f);
@@ -66,7 +66,72 @@ public static class Scenes
 
 	static void OdaiSetting()
 	{
-		Common();
+		Transform ui = Common();
+		var setting = new GameObject("OdaiSetting");
+		var main = setting.AddComponent<MainProductionOdaiSetting>();
+		main.changeEffObj = GameObject.Find("Change");
+		var panelAnim = Child("PanelAnim", ui).AddComponent<Animation>();
+		panelAnim.AddClip(Clip("kw_input_fukidasimode", 0.4f), "kw_input_fukidasimode");
+		panelAnim.AddClip(Clip("kw_input_odaimode", 0.4f), "kw_input_odaimode");
+		main.panelAnimObj = panelAnim.gameObject;
+		main.odaiInputObj = Child("OdaiInput", ui).AddComponent<UIInput>().transform;
+		main.odaiLabelObj = Label("OdaiLabel", ui, "お題を入力してね", Grey).transform;
+
+		GameObject colorSelect = Child("ColorSelectMain", ui);
+		Transform list = Child("PanelList", ui).transform;
+		main.wakuLabelObj = new Transform[8];
+		main.fukidasiLabelObj = new Transform[8];
+		for (int i = 0; i < 8; i++) {
+			int no = i + 1;
+			GameObject panel = Child("Panel" + no, list);
+			panel.transform.localPosition = new Vector3(0f, 280f - 80f * i, 0f);
+			var control = panel.AddComponent<PanelControl>();
+			control.panelNo = no;
+			control.noObj = Sprite("No" + no, panel.transform, "kw_input_obj_no_" + no).transform;
+			UISprite color = Sprite("Color" + no, panel.transform, "kw_input_obj_color");
+			color.gameObject.AddComponent<Collider>();
+			var change = color.gameObject.AddComponent<PanelColorChange>();
+			change.panelNo = i;
+			change.colorSelectMainObj = colorSelect;
+			control.noColorObj = color.transform;
+			UISprite waku = Sprite("Waku" + no, panel.transform, "kw_input_obj_waku_panel");
+			waku.gameObject.AddComponent<Collider>();
+			control.wakuObj = waku.transform;
+			main.wakuLabelObj[i] = Label("WakuLabel" + no, waku.transform, "枠名", Grey).transform;
+			UISprite honbun = Sprite("Honbun" + no, panel.transform, "kw_input_obj_honbun_panel");
+			honbun.gameObject.AddComponent<Collider>();
+			control.honbunObj = honbun.transform;
+			main.fukidasiLabelObj[i] = Label("FukidasiLabel" + no, honbun.transform, "吹き出しの文", Grey).transform;
+		}
+
+		GameObject matoSelect = Child("MatoSelectMain", ui);
+		foreach (int count in new[] { 2, 4, 6, 8 }) {
+			Sprite("Mato" + count, matoSelect.transform, "kw_input_btn_mato_" + count).gameObject.AddComponent<MatoSelect>().matoNo = count;
+		}
+		matoSelect.SetActive(false);
+		main.matoSelectMainObj = matoSelect;
+		for (int i = 0; i < 16; i++) {
+			Sprite("Swatch" + i, colorSelect.transform, "kw_input_btn_color").gameObject.AddComponent<PanelColorSelect>().colorNo = i;
+		}
+		colorSelect.SetActive(false);
+		GameObject resetSelect = Child("ResetSelectMain", ui);
+		resetSelect.SetActive(false);
+		main.resetSelectMainObj = resetSelect;
+
+		var bubble = setting.AddComponent<FukidasiSetting>();
+		BubbleEditor(ui, out bubble.honbunObj, out bubble.wakuInputObj, out bubble.wakuLabelObj);
+		setting.AddComponent<WakuTouchAction>();
+		setting.AddComponent<ResetControl>().resetSelectMainObj = resetSelect;
+		Label("FukidasiWakuCopy", ui, string.Empty, Color.black).gameObject.AddComponent<LabelCopy>().wakuLabelObj = GameObject.Find("FukidasiWaku").transform;
+
+		GameObject listCamera = Child("ListCamera", ui);
+		listCamera.AddComponent<Camera>();
+		var viewport = listCamera.AddComponent<UIViewport>();
+		viewport.sourceCamera = GameObject.Find("Main Camera").GetComponent<Camera>();
+		viewport.topLeft = Child("ListTopLeft", list).transform;
+		viewport.topLeft.localPosition = new Vector3(-200f, 20f, 0f);
+		viewport.bottomRight = Child("ListBottomRight", list).transform;
+		viewport.bottomRight.localPosition = new Vector3(200f, -360f, 0f);
 	}
 
 	static void Roulette()
@@ -81,12 +146,18 @@ public static class Scenes
 
 	static void FukidasiSetting()
 	{
-		Common();
+		Transform ui = Common();
+		var setting = new GameObject("FukidasiSetting");
+		var bubble = setting.AddComponent<MainProductionFukidasiSetting>();
+		BubbleEditor(ui, out bubble.honbunObj, out bubble.wakuInputObj, out bubble.wakuLabelObj);
+		UILabel textFile = Label("TextFile", ui, string.Empty, Color.black);
+		textFile.gameObject.AddComponent<LoadTextFile>().labelObj = textFile.transform;
 	}
 
 	static void TextArea()
 	{
 		Common();
+		new GameObject("TextArea").AddComponent<CreateTaxtArea>();
 	}
 
 	// ------------------------------------------------------------------ parts
@@ -114,11 +185,24 @@ public static class Scenes
 		return go;
 	}
 
-	static UILabel Label(string name, Transform parent, string text)
+	static readonly Color Grey = new Color(0.6f, 0.6f, 0.6f, 1f);
+
+	static UILabel Label(string name, Transform parent, string text, Color color)
 	{
 		var label = Child(name, parent).AddComponent<UILabel>();
 		label.text = text;
+		label.color = color;
 		return label;
+	}
+
+	/// <summary>The bubble editor's three objects: the bubble text, the label input and the label.</summary>
+	static void BubbleEditor(Transform ui, out Transform honbunObj, out Transform wakuInputObj, out Transform wakuLabelObj)
+	{
+		UILabel honbun = Label("FukidasiHonbun", ui, "吹き出しの文を入力してね", Grey);
+		honbun.maxLineCount = 3;
+		honbunObj = honbun.transform;
+		wakuInputObj = Child("FukidasiWakuInput", ui).AddComponent<UIInput>().transform;
+		wakuLabelObj = Label("FukidasiWaku", ui, "枠名を入力", Grey).transform;
 	}
 
 	static UISprite Sprite(string name, Transform parent, string spriteName)
