@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -136,7 +137,93 @@ public static class Scenes
 
 	static void Roulette()
 	{
-		Common();
+		Transform ui = Common();
+		var roulette = new GameObject("Roulette");
+		var main = roulette.AddComponent<MainProdctionRoulette>();
+		main.changeEffObj = GameObject.Find("Change");
+		main.odaiLabelObj = Label("OdaiLabel", ui, string.Empty, Color.black).transform;
+		main.odaiSpriteObj = Sprite("OdaiSprite", ui, "kw_roulet_obj_001").transform;
+
+		GameObject wheel = Child("RouletteMain", ui);
+		var create = roulette.AddComponent<CreateRoulette>();
+		create.rouletteMainObj = wheel.transform;
+		create.rouletteFrontObj = Sprite("RouletteFront", ui, "kw_roulet_obj_mato_2_front").transform;
+		GameObject oneText = new GameObject("OneText");
+		oneText.AddComponent<UILabel>().color = Color.black;
+		oneText.transform.localScale = new Vector3(36f, 36f, 1f);
+		Host.KeepOut(oneText);
+		create.rouletteSprite2 = RoulettePanel(2, oneText);
+		create.rouletteSprite4 = RoulettePanel(4, oneText);
+		create.rouletteSprite6 = RoulettePanel(6, oneText);
+		create.rouletteSprite8 = RoulettePanel(8, oneText);
+
+		GameObject backButton = Sprite("BackButton", ui, "kw_roulet_btn_back").gameObject;
+		backButton.AddComponent<UIButtonMessage>();
+		GameObject startText = Sprite("StartText", ui, "kw_roulet_txt_start").gameObject;
+		startText.AddComponent<TweenAlpha>().enabled = false;
+		GameObject stopText = Sprite("StopText", ui, "kw_roulet_txt_stop").gameObject;
+		var control = roulette.AddComponent<RouletteControl>();
+		control.rouletteObj = wheel.transform;
+		control.backButtonObj = backButton;
+		control.StartTextObj = startText;
+		control.StopTextObj = stopText;
+		control.animProduct1 = new[] { Clip("kw_roulet_anim_product1_1", 1f), Clip("kw_roulet_anim_product1_stop", 0.8f) };
+		control.animProduct2 = new[] { Clip("kw_roulet_anim_product2_1", 0.8f), Clip("kw_roulet_anim_product2_2", 0.8f), Clip("kw_roulet_anim_product2_stop", 0.8f) };
+		control.animProduct3 = new[] { Clip("kw_roulet_anim_product3_1", 1.2f), Clip("kw_roulet_anim_product3_stop", 0.8f) };
+
+		GameObject tbard = Child("Tbard", ui);
+		var tbardAnim = tbard.AddComponent<Animation>();
+		tbardAnim.clip = Clip("kw_roulet_anim_tbard_idle", 1f);
+		foreach (AnimationClip clip in new[] { tbardAnim.clip }.Concat(control.animProduct1).Concat(control.animProduct2).Concat(control.animProduct3)) {
+			tbardAnim.AddClip(clip, clip.name);
+		}
+		tbard.AddComponent<AnimationComponent>().GameObjectList = new[] { startText, backButton };
+		tbard.AddComponent<FadeInOut>().SpriteList = new[] { startText, stopText };
+		Sprite("TbardSprite", tbard.transform, "kw_roulet_obj_tbard");
+		control.tbardMainObj = tbard.transform;
+
+		var voice = roulette.AddComponent<VoiceControlRoulette>();
+		voice.stanbyVoice = Sound("kw_voice_roulet_standby", 1.5f);
+		voice.startVoice = Sound("kw_voice_roulet_start", 1f);
+		voice.stopGuideVoice = Sound("kw_voice_roulet_stop_guide", 1.2f);
+		voice.stopVoice = Sound("kw_voice_roulet_stop", 0.8f);
+		voice.rotateVoice = Sound("kw_voice_roulet_rotate", 1f);
+		voice.finishVoice = new[] { Sound("kw_voice_roulet_finish_1", 1f), Sound("kw_voice_roulet_finish_2", 1f) };
+		voice.attiVoice = Sound("kw_voice_roulet_atti", 0.8f);
+		voice.yametaVoice = Sound("kw_voice_roulet_yameta", 0.8f);
+		voice.kottiVoice = Sound("kw_voice_roulet_kotti", 0.8f);
+		voice.daikitiVoice = Sound("kw_voice_roulet_daikiti", 1f);
+		voice.tyukitiVoice = Sound("kw_voice_roulet_tyukiti", 1f);
+		voice.syokitiVoice = Sound("kw_voice_roulet_syokiti", 1f);
+		voice.kyoVoice = Sound("kw_voice_roulet_kyo", 1f);
+
+		GameObject kakashi = Sprite("Kakashi", ui, "kw_roulet_chara_kakashi").gameObject;
+		var kakashiAnim = kakashi.AddComponent<Animation>();
+		for (int i = 1; i <= 3; i++) kakashiAnim.AddClip(Clip("kw_roulet_anim_kakashi_" + i, 0.6f + 0.2f * i), "kw_roulet_anim_kakashi_" + i);
+		kakashi.AddComponent<AnimationClipSelect>().GameObjectName = kakashi.transform;
+		roulette.AddComponent<SwingRotation>().SwingObject = kakashi;
+
+		roulette.AddComponent<AudioSource>().clip = Sound("kw_se_decide", 0.2f);
+		roulette.AddComponent<SoundActiveControl>();
+		var tap = roulette.AddComponent<TapActionControl>();
+		GameObject tapEffect = new GameObject("TapEffect");
+		tapEffect.AddComponent<UISprite>().spriteName = "kw_common_tap";
+		tapEffect.AddComponent<DestroyObject>().GameObjectName = tapEffect;
+		Host.KeepOut(tapEffect);
+		tap.tapObjNormal = tapEffect;
+		tap.panelObj = ui;
+	}
+
+	/// <summary>The prefab of one segment of an N-panel wheel: its sprite, and a holder for its letters.</summary>
+	static GameObject RoulettePanel(int count, GameObject oneText)
+	{
+		var panel = new GameObject("RoulettePanel" + count);
+		Sprite("Panel", panel.transform, "kw_roulet_obj_mato_" + count);
+		var create = panel.AddComponent<CreateRoulettePanel>();
+		create.oneTextLabelPrefab = oneText;
+		create.labelSetObj = Child("Labels", panel.transform).transform;
+		Host.KeepOut(panel);
+		return panel;
 	}
 
 	static void Result()

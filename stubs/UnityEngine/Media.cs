@@ -59,6 +59,8 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return states.Any(s => s.playing); } }
 
+		public bool IsPlaying(string name) { return states.Any(s => s.playing && s.name == name); }
+
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
 
 		public int GetClipCount() { return states.Count; }
