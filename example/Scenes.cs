@@ -228,7 +228,84 @@ public static class Scenes
 
 	static void Result()
 	{
-		Common();
+		Transform ui = Common();
+		var atlasObject = new GameObject("ResultAtlas");
+		var atlas = atlasObject.AddComponent<UIAtlas>();
+		AtlasSprite(atlas, "kw_result_obj_bgv_waku", 400f, 400f);
+		AtlasSprite(atlas, "kw_result_obj_waku", 420f, 420f);
+		AtlasSprite(atlas, "kw_result_obj_bgv_waku_2", 400f, 260f);
+		AtlasSprite(atlas, "kw_result_obj_waku_2", 420f, 280f);
+		AtlasSprite(atlas, "kw_result_eff_1", 120f, 120f);
+		AtlasSprite(atlas, "kw_result_eff_2", 160f, 90f);
+		AtlasSprite(atlas, "kw_result_eff_3", 200f, 180f);
+		Host.KeepOut(atlasObject);
+		var fontObject = new GameObject("Font2");
+		fontObject.AddComponent<UIFont>();
+		Host.KeepOut(fontObject);
+
+		var result = new GameObject("Result");
+		var main = result.AddComponent<MainProductionResult>();
+		main.changeEffObj = GameObject.Find("Change");
+		main.backButton = Sprite("BackButton", ui, "kw_result_btn_back").gameObject;
+		GameObject mainAnim = Child("MainAnim", ui);
+		var anim = mainAnim.AddComponent<Animation>();
+		anim.clip = Clip("kw_result_anim_main", 4f);
+		anim.AddClip(anim.clip, anim.clip.name);
+		mainAnim.AddComponent<AnimationLoopFunction>();
+		main.mainAnimObj = mainAnim;
+		GameObject wakuBG = Child("WakuBG", ui);
+		UISprite waku = Sprite("Waku", wakuBG.transform, "kw_result_obj_bgv_waku");
+		waku.atlas = atlas;
+		waku.transform.localScale = new Vector3(400f, 400f, 1f);
+		UISprite wakuLine = Sprite("WakuLine", wakuBG.transform, "kw_result_obj_waku");
+		wakuLine.atlas = atlas;
+		wakuLine.transform.localScale = new Vector3(420f, 420f, 1f);
+		main.wakuSpriteObj = waku.transform;
+		main.wakuLabelObj = ResultLabel("WakuLabel", wakuBG.transform, "枠名");
+		main.wakuLabelObjSub1 = ResultLabel("WakuLabelSub1", wakuBG.transform, "枠名");
+		main.wakuLabelObjSub2 = ResultLabel("WakuLabelSub2", wakuBG.transform, "枠名");
+		main.honbunLabelObj = ResultLabel("Honbun", ui, string.Empty);
+		main.honbunLabelObj.localPosition = new Vector3(0f, -200f, 0f);
+		Transform resultTxt = Sprite("ResultTxt", ui, "kw_result_txt").transform;
+		resultTxt.localPosition = new Vector3(0f, 320f, 0f);
+
+		var setting = result.AddComponent<KwResultSetting>();
+		setting.WakuObj = waku.transform;
+		setting.WakuLineObj = wakuLine.transform;
+		setting.WakuLabel = main.wakuLabelObj;
+		setting.WakuLabelSub1 = main.wakuLabelObjSub1;
+		setting.WakuLabelSub2 = main.wakuLabelObjSub2;
+		setting.WakuBGObj = wakuBG.transform;
+		setting.HonbunObj = main.honbunLabelObj.gameObject;
+		setting.ResultTxt = resultTxt;
+		setting.FontForAnim2 = fontObject;
+
+		var characters = result.AddComponent<ChangeSpriteResult>();
+		characters.waniObj = Sprite("Wani", ui, "kw_result_chara_wani_1").transform;
+		characters.birdObj = Sprite("Bird", ui, "kw_result_chara_bird_1").transform;
+		characters.waniSpriteNameList = new[] { "kw_result_chara_wani_1", "kw_result_chara_wani_2", "kw_result_chara_wani_3", "kw_result_chara_wani_4", "kw_result_chara_wani_5", "kw_result_chara_wani_6", "kw_result_chara_wani_7" };
+		characters.birdSpriteNameList = new[] { "kw_result_chara_bird_1", "kw_result_chara_bird_2", "kw_result_chara_bird_3" };
+
+		result.AddComponent<AudioSource>().clip = Sound("kw_se_result_hit", 1f);
+		result.AddComponent<SoundActiveControl>();
+
+		UISprite effect = Sprite("Effect", ui, "kw_result_eff_1");
+		effect.atlas = atlas;
+		var size = effect.gameObject.AddComponent<SpriteSizeChange>();
+		size.ObjectName = effect.transform;
+		size.SpriteNameList = new[] { "kw_result_eff_1", "kw_result_eff_2", "kw_result_eff_3" };
+	}
+
+	static void AtlasSprite(UIAtlas atlas, string name, float width, float height)
+	{
+		atlas.spriteList.Add(new UIAtlas.Sprite { name = name, outer = new Rect(0f, 0f, width, height) });
+	}
+
+	static Transform ResultLabel(string name, Transform parent, string text)
+	{
+		UILabel label = Label(name, parent, text, Color.black);
+		label.transform.localScale = new Vector3(48f, 48f, 1f);
+		return label.transform;
 	}
 
 	static void FukidasiSetting()
