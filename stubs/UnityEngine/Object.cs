@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (see README.md): the object model, that is objects, game objects,
 // components and transforms, with only the members the game, the example and the tests call.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -165,7 +164,7 @@ namespace UnityEngine
 	public sealed class Collider : Behaviour { }
 
 	/// <summary>The game turns things about Z only; angles are kept in [0, 360).</summary>
-	public sealed class Transform : Component, IEnumerable
+	public sealed class Transform : Component
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -191,8 +190,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index) { return children[index]; }
-
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 position {
 			get { return parent == null ? localPosition : parent.position + localPosition; }

@@ -45,10 +45,7 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
-		Backspace = 8,
-		Return = 13,
 		Escape = 27,
-		Space = 32,
 	}
 
 	/// <summary>Set by the host for one frame.</summary>
