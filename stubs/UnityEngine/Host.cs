@@ -144,7 +144,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start where due, Update, animations and sounds advance, LateUpdate, OnGUI; then
-		/// destroyed objects leave, a requested scene loads and one-frame input clears.
+		/// destroyed objects leave, one-frame input clears, PlayerPrefs are written and a requested scene loads.
 		/// </summary>
 		public static void Frame()
 		{
@@ -188,6 +188,7 @@ namespace UnityEngine
 			}
 			doomed.Clear();
 			Input.Clear();
+			PlayerPrefs.Flush();
 			Time.time += Time.deltaTime;
 			if (nextScene != null && !Quitted) {
 				string name = nextScene;

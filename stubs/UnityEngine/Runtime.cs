@@ -69,7 +69,10 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Kept in a file beside the built program, so values stay from one run to the next.</summary>
+	/// <summary>
+	/// Kept in a file beside the built program, so values stay from one run to the next; changes are
+	/// written at the end of the frame and when the program ends.
+	/// </summary>
 	public static class PlayerPrefs
 	{
 		class Store
@@ -80,10 +83,14 @@ namespace UnityEngine
 
 		static readonly string file = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.json");
 		static Store store;
+		static bool changed;
 
 		static Store Data {
 			get {
-				if (store == null) store = File.Exists(file) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(file)) : new Store();
+				if (store == null) {
+					store = File.Exists(file) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(file)) : new Store();
+					AppDomain.CurrentDomain.ProcessExit += (sender, e) => Flush();
+				}
 				return store;
 			}
 		}
@@ -95,22 +102,28 @@ namespace UnityEngine
 		public static void SetInt(string key, int value)
 		{
 			Data.ints[key] = value;
-			Write();
+			changed = true;
 		}
 
 		public static void SetString(string key, string value)
 		{
 			Data.strings[key] = value;
-			Write();
+			changed = true;
 		}
 
 		public static void DeleteAll()
 		{
-			store = new Store();
-			Write();
+			Data.ints.Clear();
+			Data.strings.Clear();
+			changed = true;
 		}
 
-		static void Write() { File.WriteAllText(file, JsonSerializer.Serialize(store)); }
+		internal static void Flush()
+		{
+			if (!changed) return;
+			changed = false;
+			File.WriteAllText(file, JsonSerializer.Serialize(store));
+		}
 	}
 
 	public class TextAsset : Object
