@@ -24,8 +24,8 @@ public class AnimationClipSelect : MonoBehaviour
 	void Awake() {
 		//GameObject Set
 		if(GameObjectName != null){
-			// Clips are counted from the first Animation in children, but stop and play use the
-			// Animation on GameObjectName and this object.
+			// Clips are counted from the first Animation in children, but stop, play and the
+			// isPlaying check use the Animation on GameObjectName.
 			Animation	anim	= GameObjectName.GetComponentInChildren<Animation>();
 			animCount			= anim.GetClipCount();
 			if(animCount != 0){
@@ -83,7 +83,7 @@ public class AnimationClipSelect : MonoBehaviour
 		if(animList[PlayClipNum] != null){
 			string	playAnimClipName = animList[PlayClipNum].ToString();
 			//Animation Start!!
-			GetComponent<Animation>().Play(playAnimClipName);
+			GameObjectName.GetComponent<Animation>().Play(playAnimClipName);
 		}
 	}
 	

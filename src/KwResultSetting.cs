@@ -26,9 +26,9 @@ public class KwResultSetting : MonoBehaviour
 	void KwResultAnim2SpriteSet(){
 		UISprite WakuSprite			= WakuObj.GetComponent<UISprite>();
 		UISprite WakuLineSprite		= WakuLineObj.GetComponent<UISprite>();
-		UILabel  WakuLabelSprite	= WakuLabel.GetComponent<UILabel>();
-		UILabel  WakuLabelSprite1	= WakuLabelSub1.GetComponent<UILabel>();
-		UILabel  WakuLabelSprite2	= WakuLabelSub2.GetComponent<UILabel>();
+		UILabel  WakuLabelSprite	= WakuLabel != null ? WakuLabel.GetComponent<UILabel>() : null;
+		UILabel  WakuLabelSprite1	= WakuLabelSub1 != null ? WakuLabelSub1.GetComponent<UILabel>() : null;
+		UILabel  WakuLabelSprite2	= WakuLabelSub2 != null ? WakuLabelSub2.GetComponent<UILabel>() : null;
 		UIFont   SpaceFont	        = FontForAnim2.GetComponent<UIFont>();
 
 		WakuSprite.spriteName		= "kw_result_obj_bgv_waku_2";

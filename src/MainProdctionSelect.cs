@@ -160,6 +160,9 @@ public class MainProdctionSelect : MonoBehaviour {
     private void OdaiSelect4() {
         // Theme 4 is the fixed theme. It goes straight to the roulette with no long-press timing,
         // so it never opens theme editing.
+        if (state != SelectState.Playing) {
+            return;
+        }
         MainStatus.modeNum = 4;
         PlayChangeEffect();
         state = SelectState.LoadRoulette;
@@ -178,6 +181,9 @@ public class MainProdctionSelect : MonoBehaviour {
     /// 戻るボタンを押したら、選択を戻る.
     /// </summary>
     public void BackAction() {
+        if (state != SelectState.Playing) {
+            return;
+        }
         PlayChangeEffect();
         state = SelectState.BackTitle;
     }

@@ -105,7 +105,7 @@ public class MainProductionOdaiSetting : MonoBehaviour
 			case SettingState.LoadSelect:
 				// The scene loads only when it is streamed in and the closing transition has
 				// played out.
-				if (Application.GetStreamProgressForLevel("Select") >= 1f 
+				if (Application.GetStreamProgressForLevel("Roulette") >= 1f 
 				    && !changeEffObj.GetComponent<Animation>().isPlaying)
 					Application.LoadLevel("Roulette");
 				break;

@@ -72,6 +72,23 @@ public class ResultTests
 	}
 
 	[Fact]
+	public void TheSecondLayoutPassesOverALabelLeftUnassigned()
+	{
+		Game.Start();
+		SaveData.fukidasiFree1Save[4] = string.Empty;
+		MainStatus.resultNum = 4;
+		MainProductionTitle.Save();
+		Game.Run("load Result");
+		GameObject.Find("Result").GetComponent<KwResultSetting>().WakuLabelSub1 = null;
+		Game.Run("wait 0.1");
+
+		Assert.Equal("kw_result_obj_bgv_waku_2", Game.Get<UISprite>("Waku").spriteName);
+		Assert.Equal(new Vector3(96f, 96f, 1f), GameObject.Find("WakuLabelSub2").transform.localScale);
+		Assert.Equal(new Vector3(48f, 48f, 1f), GameObject.Find("WakuLabelSub1").transform.localScale);
+		Assert.Null(GameObject.Find("Honbun"));
+	}
+
+	[Fact]
 	public void AFortuneResultShowsTheGradeAndThreeTextsOfIt()
 	{
 		ShowResult(4, 2);

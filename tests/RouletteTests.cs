@@ -194,6 +194,27 @@ public class RouletteTests
 	}
 
 	[Fact]
+	public void AClipPickerOnAnotherObjectPlaysTheCharacterItNames()
+	{
+		Spin(3, 6);
+		GameObject kakashi = GameObject.Find("Kakashi");
+		kakashi.GetComponent<AnimationClipSelect>().enabled = false;
+		var picker = new GameObject("Picker");
+		picker.SetActive(false);
+		picker.AddComponent<AnimationClipSelect>().GameObjectName = kakashi.transform;
+		picker.SetActive(true);
+
+		Game.Run("send Roulette TouchRoulette");
+		Animation anim = kakashi.GetComponent<Animation>();
+		int playing = 0;
+		for (int frame = 0; frame < 40; frame++) {
+			Game.Run("wait 0.03");
+			if (anim.isPlaying) playing++;
+		}
+		Assert.True(playing > 35);
+	}
+
+	[Fact]
 	public void ATapPutsAnEffectUnderTheUiRootThatDestroysItself()
 	{
 		Spin(1, 6);
