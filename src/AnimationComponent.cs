@@ -51,29 +51,29 @@ public class AnimationComponent : MonoBehaviour
       	GameObject ListObj = GameObjectList[GameObjectListNum];
 		// The index must be inside GameObjectList, and the slot must not be null here, as it is
 		// not checked.
-		TweenAlpha go = ListObj.GetComponent<TweenAlpha>();
-		if(go != null)
+		TweenAlpha tween = ListObj.GetComponent<TweenAlpha>();
+		if(tween != null)
 		{
-			go.enabled = true;
+			tween.enabled = true;
 		}
 	}
 
 	void TweenAlphaDisable(int GameObjectListNum){      //TweenAlphaの再生を止めたい場合に使用するメソッド
       	GameObject ListObj = GameObjectList[GameObjectListNum];
-		TweenAlpha go = ListObj.GetComponent<TweenAlpha>();
-		if(go != null)
+		TweenAlpha tween = ListObj.GetComponent<TweenAlpha>();
+		if(tween != null)
 		{
-			go.enabled = false;
+			tween.enabled = false;
 		}
 		
 	}
 	
 	void ButtonMessageEnable(int GameObjectListNum){
       	GameObject ListObj = GameObjectList[GameObjectListNum];
-		UIButtonMessage go = ListObj.GetComponent<UIButtonMessage>();
-		if(go != null)
+		UIButtonMessage buttonMessage = ListObj.GetComponent<UIButtonMessage>();
+		if(buttonMessage != null)
 		{
-			go.enabled = true;
+			buttonMessage.enabled = true;
 		}
 		
 	}

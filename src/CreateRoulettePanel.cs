@@ -90,12 +90,12 @@ public class CreateRoulettePanel : MonoBehaviour
 
 				//文字数が偶数か奇数か判定する
 				//偶数の場合はfalse
-				bool _HisuCountFl = true;
+				bool _kisuCountFl = true;
 				// Odd counts centre on the middle character, even counts on the gap between the
 				// two middle ones.
 				if(_charaCount % 2 == 0) {
 
-						_HisuCountFl = false;
+						_kisuCountFl = false;
 				}
 
 				//格納したテキスト数分テキストラベルを生成する
@@ -132,7 +132,7 @@ public class CreateRoulettePanel : MonoBehaviour
 						if(_charaCount > 1) {
 
 								//奇数の場合
-								if(_HisuCountFl) {
+								if(_kisuCountFl) {
 
 										//奇数座標値
 										_posYValue = (fontSize + space) * (_charaCount / 2)

@@ -644,8 +644,8 @@ public class SoundButtonAction : MonoBehaviour {
     public void SetSoundActive() {
         // The key stores 1 for sound off, and 0 (also the value for an unset key) for sound on.
         // This method flips it and applies it right away.
-        int soundOn = PlayerPrefs.GetInt(SaveData.soundOffKey);
-        if (soundOn == 0) {
+        int soundOff = PlayerPrefs.GetInt(SaveData.soundOffKey);
+        if (soundOff == 0) {
             PlayerPrefs.SetInt(SaveData.soundOffKey, 1);
             AudioManagerControl.SetListenerActive(false);
             // Muting also stops the camera source, which plays the voice guidance, so speech does
@@ -667,8 +667,8 @@ public class SoundButtonAction : MonoBehaviour {
     /// サウンドボタンの画像状態を変更.
     /// </summary>
     private void ChangeSoundButtonSprite() {
-        int soundOn = PlayerPrefs.GetInt(SaveData.soundOffKey);
-        if (soundOn == 0) {
+        int soundOff = PlayerPrefs.GetInt(SaveData.soundOffKey);
+        if (soundOff == 0) {
             soundBtSprite.spriteName = "kw_title_btn_on";
         }
         else {

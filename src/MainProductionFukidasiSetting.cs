@@ -95,37 +95,37 @@ public class MainProductionFukidasiSetting : MonoBehaviour {
 	void TextDataLoadInit()
 	{
 		//セーブデータを取得するための文字列を格納するのに必要な変数
-		string saveDateWaku = string.Empty;
-		string saveDateFukidasi = string.Empty;
+		string saveDataWaku = string.Empty;
+		string saveDataFukidasi = string.Empty;
 		//該当のテーマを選んでいたらそこからセーブデータを取得するための文字列を格納する
 		switch(MainStatus.modeNum)
 		{
 			case 1:
-				saveDateWaku = SaveData.wakuFree1Save[MainStatus.wakuNum];
-				saveDateFukidasi = SaveData.fukidasiFree1Save[MainStatus.wakuNum];
+				saveDataWaku = SaveData.wakuFree1Save[MainStatus.wakuNum];
+				saveDataFukidasi = SaveData.fukidasiFree1Save[MainStatus.wakuNum];
 				break;
 			case 2:
-				saveDateWaku = SaveData.wakuFree2Save[MainStatus.wakuNum];
-				saveDateFukidasi = SaveData.fukidasiFree2Save[MainStatus.wakuNum];
+				saveDataWaku = SaveData.wakuFree2Save[MainStatus.wakuNum];
+				saveDataFukidasi = SaveData.fukidasiFree2Save[MainStatus.wakuNum];
 				break;
 			case 3:
-				saveDateWaku = SaveData.wakuFree3Save[MainStatus.wakuNum];
-				saveDateFukidasi = SaveData.fukidasiFree3Save[MainStatus.wakuNum];
+				saveDataWaku = SaveData.wakuFree3Save[MainStatus.wakuNum];
+				saveDataFukidasi = SaveData.fukidasiFree3Save[MainStatus.wakuNum];
 				break;
 		}
 		//取得した文字列がデフォルトではない場合は、取得した文字列を表示する
-		if(saveDateWaku != string.Empty)
+		if(saveDataWaku != string.Empty)
 		{
-			wakuLabel.text = saveDateWaku;
+			wakuLabel.text = saveDataWaku;
 			wakuLabel.color = activeColor;
 		}
 		//取得した文字列がデフォルトではない場合は、取得した文字列を表示する
-		if(saveDateFukidasi != string.Empty)
+		if(saveDataFukidasi != string.Empty)
 		{
 			// Seeding moji keeps the loaded text visible, since OnGUI rebuilds the label from moji
 			// every pass.
-			moji = saveDateFukidasi;
-			honbunLavel.text = saveDateFukidasi;
+			moji = saveDataFukidasi;
+			honbunLavel.text = saveDataFukidasi;
 			honbunLavel.color = activeColor;
 		}
 	}
@@ -134,32 +134,32 @@ public class MainProductionFukidasiSetting : MonoBehaviour {
 	void BackAction()
 	{
 		//枠内の文字
-		string wakuSaveDate = wakuLabel.text;
+		string wakuSaveData = wakuLabel.text;
 		//吹き出し内の文字
-		string fukidasiSaveDate = honbunLavel.text;
+		string fukidasiSaveData = honbunLavel.text;
 		//デフォルトのままの場合はデータは保存されないようにstring.Emptyを値にいれる
-		if(wakuSaveDate == wakuDef || wakuSaveDate == "|")
+		if(wakuSaveData == wakuDef || wakuSaveData == "|")
 		{
-			wakuSaveDate = string.Empty;
+			wakuSaveData = string.Empty;
 		}
-		if(fukidasiSaveDate == honbunDef)
+		if(fukidasiSaveData == honbunDef)
 		{
-			fukidasiSaveDate = string.Empty;
+			fukidasiSaveData = string.Empty;
 		}
 		//それぞれの該当データに文字列を代入する
 		switch(MainStatus.modeNum)
 		{
 			case 1:
-				SaveData.wakuFree1Save[MainStatus.wakuNum] = wakuSaveDate;
-				SaveData.fukidasiFree1Save[MainStatus.wakuNum] = fukidasiSaveDate;
+				SaveData.wakuFree1Save[MainStatus.wakuNum] = wakuSaveData;
+				SaveData.fukidasiFree1Save[MainStatus.wakuNum] = fukidasiSaveData;
 				break;
 			case 2:
-				SaveData.wakuFree2Save[MainStatus.wakuNum] = wakuSaveDate;
-				SaveData.fukidasiFree2Save[MainStatus.wakuNum] = fukidasiSaveDate;
+				SaveData.wakuFree2Save[MainStatus.wakuNum] = wakuSaveData;
+				SaveData.fukidasiFree2Save[MainStatus.wakuNum] = fukidasiSaveData;
 				break;
 			case 3:
-				SaveData.wakuFree3Save[MainStatus.wakuNum] = wakuSaveDate;
-				SaveData.fukidasiFree3Save[MainStatus.wakuNum] = fukidasiSaveDate;
+				SaveData.wakuFree3Save[MainStatus.wakuNum] = wakuSaveData;
+				SaveData.fukidasiFree3Save[MainStatus.wakuNum] = fukidasiSaveData;
 				break;
 		}
 		

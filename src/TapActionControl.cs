@@ -43,7 +43,7 @@ public class TapActionControl : MonoBehaviour {
 	public void TapAction()
 	{
 		//タップした場所の座標を取得
-		Vector2 Vector = Input.mousePosition;
+		Vector2 tapPosition = Input.mousePosition;
 		//出現させるエフェクトをアタッチしたゲームオブジェクトを呼び出す
 		GameObject tapObj = Instantiate(tapObjNormal) as GameObject;
 		
@@ -52,7 +52,7 @@ public class TapActionControl : MonoBehaviour {
 		//画面サイズに合わせて拡大縮小をかける
 		tapObj.transform.localScale = new Vector3(scale, scale, scale);
 		//タップした場所にタップで出るエフェクトを移動する
-		tapObj.transform.localPosition = new Vector3(Vector.x, Vector.y, 1.0f);
+		tapObj.transform.localPosition = new Vector3(tapPosition.x, tapPosition.y, 1.0f);
 	}
 	
 }
