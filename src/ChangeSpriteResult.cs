@@ -19,13 +19,11 @@ public class ChangeSpriteResult : MonoBehaviour
 	{
 		UISprite tempWaniSprite = waniObj.GetComponent<UISprite>();
 		int tempWaniNum = Random.Range(0,waniSpriteNameList.Length);
-		string tempWaniSpriteName = waniSpriteNameList[tempWaniNum];
-		tempWaniSprite.spriteName = tempWaniSpriteName;
+		tempWaniSprite.spriteName = waniSpriteNameList[tempWaniNum];
 		waniObj.localScale = new Vector3( scaleXList[tempWaniNum], scaleYList[tempWaniNum], waniObj.localScale.z );
 		
 		UISprite tempBirdSprite = birdObj.GetComponent<UISprite>();
-		string tempBirdSpriteName = birdSpriteNameList[Random.Range(0,birdSpriteNameList.Length)];
-		tempBirdSprite.spriteName = tempBirdSpriteName;
+		tempBirdSprite.spriteName = birdSpriteNameList[Random.Range(0,birdSpriteNameList.Length)];
 	}
 	
 	void Update ()

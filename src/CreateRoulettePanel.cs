@@ -101,11 +101,8 @@ public class CreateRoulettePanel : MonoBehaviour
 				//格納したテキスト数分テキストラベルを生成する
 				for (int i = 0; i < _charaCount; i++) {
 
-						//格納された文字を格納する変数
-						string _charaStr = string.Empty;
-
 						//1文字ずつ取得
-						_charaStr = _wakuText.Substring(i,1);
+						string _charaStr = _wakuText.Substring(i,1);
 
 						//プレハブを格納するローカル変数
 						GameObject _labelObj = Instantiate<GameObject>(oneTextLabelPrefab);

@@ -9,7 +9,6 @@ public class DestroyObject : MonoBehaviour
 	/// </summary>
 	void DestroyGameObject(){
 		//ゲームオブジェクトを削除する
-		GameObject DestroyObj = GameObjectName;
-		Destroy(DestroyObj);
+		Destroy(GameObjectName);
 	}
 }

@@ -14,11 +14,7 @@ public class FadeInOut : MonoBehaviour
 	
 	void Start(){
 		
-		int SpriteObjNum = 0;
-		
-		SpriteObjNum = SpriteList.Length;
-
-		SPRListNum = SpriteObjNum;
+		SPRListNum = SpriteList.Length;
 
 	}
 	

@@ -64,10 +64,10 @@ public class FukidasiSetting : MonoBehaviour
 		// to wakuDef and honbunDef.
 		TextDataLoadInit();
 		
-		xPos = xPos * ((float)Screen.width / screenDefW);
-		yPos = yPos * ((float)Screen.height / screenDefH);
-		width = width * ((float)Screen.width / screenDefW);
-		height = height * ((float)Screen.height / screenDefH);
+		xPos = xPos * (Screen.width / screenDefW);
+		yPos = yPos * (Screen.height / screenDefH);
+		width = width * (Screen.width / screenDefW);
+		height = height * (Screen.height / screenDefH);
 	}
 	
 	// Update is called once per frame

@@ -38,7 +38,7 @@ public class NGUIUtilScalableUIRoot : MonoBehaviour
 
 		int newManualHeight = manualHeight;
 		// With 320x240 and a 640x960 screen, (960*320)/(640*240) = 2.0, so the height becomes 480.
-		float scaledHeight = ((float)(Screen.height * manualWidth) / (float)(Screen.width * manualHeight));
+		float scaledHeight = ((float)(Screen.height * manualWidth) / (Screen.width * manualHeight));
 		
 		// Only taller screens raise the height; wider ones keep manualHeight.
 		if(scaledHeight > 1.0f) {

@@ -45,7 +45,7 @@ public class TapActionControl : MonoBehaviour {
 		//タップした場所の座標を取得
 		Vector2 tapPosition = Input.mousePosition;
 		//出現させるエフェクトをアタッチしたゲームオブジェクトを呼び出す
-		GameObject tapObj = Instantiate(tapObjNormal) as GameObject;
+		GameObject tapObj = Instantiate(tapObjNormal);
 		
 		//タップで出るエフェクトの親オブジェクト（パネル）の子オブジェクトにする
 		tapObj.transform.parent = panelObj;
