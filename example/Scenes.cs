@@ -111,7 +111,7 @@ public static class Scenes
 		}
 		matoSelect.SetActive(false);
 		main.matoSelectMainObj = matoSelect;
-		for (int i = 0; i < 16; i++) {
+		for (int i = 0; i < MainStatus.panelColor.Length; i++) {
 			Sprite("Swatch" + i, colorSelect.transform, "kw_input_btn_color").gameObject.AddComponent<PanelColorSelect>().colorNo = i;
 		}
 		colorSelect.SetActive(false);
